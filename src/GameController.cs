@@ -1,10 +1,6 @@
 using UnityEngine;
 using BraraNex.TouchManager;
-using Flexalon;
-using MyExtends;
 using Com.LuisPedroFonseca.ProCamera2D;
-using GameLayerJump;
-using TelraNo;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

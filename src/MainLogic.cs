@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using SelmetorFramwork;
 
 public class MainLogic : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Sirenix.OdinInspector;
 
 ///
 /// 面板的基类

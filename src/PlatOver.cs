@@ -1,6 +1,5 @@
 using UnityEngine.UI;
 using UnityEngine;
-using Sirenix.OdinInspector;
 
 public class PlatOver : MonoBehaviour
 {

@@ -22,7 +22,7 @@ public class SpecialLevels : MonoBehaviour
         DontDestroyOnLoad(this);
     }
 
-    public void HideDropping(bool hide)
+    public void HideDropping(bool hide = true)
     {
         hide = true;
         Material[] mats = null;

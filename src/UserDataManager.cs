@@ -1,4 +1,3 @@
-using TelraNo;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 using System.Text;
