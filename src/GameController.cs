@@ -109,7 +109,7 @@ void OnTouchDown(Collider2D col,int tId) {
 		if (!GameManager.value.superSpeedCanRotate && PlatChange.GetInstance().isSuper) {
 			return;
 		}
-		mCurrentTouchPos = Input.mousePosition;
+		ParamManager.instance.currentTchPos = mCurrentTouchPos = Input.mousePosition;
 	}
 	
 	void OnTouchMove(Vector2 offsetValue, int touchID) {
