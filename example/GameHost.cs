@@ -40,8 +40,11 @@ public static class GameHost
         s_Prefabs = new GameObject("[Prefabs]");
         s_Prefabs.SetActive(false);
         Object.DontDestroyOnLoad(s_Prefabs);
+        // Deferred so the resources wake only once under the inactive [Prefabs], i.e. never, as prefabs.
+        EngineLoop.BeginDefer();
         Resources.Register("MobileManager/AndroidManager", Make("AndroidManager", s_Prefabs.transform, typeof(AndroidManager)));
         Resources.Register("MobileManager/MobileManager", Make("MobileManager", s_Prefabs.transform, typeof(MobileManager)));
+        EngineLoop.EndDefer();
         SceneManager.RegisterBuilder("Main", () => BuildMain(jumpPlats));
         SceneManager.RegisterBuilder("Load", BuildLoad);
         SceneManager.LoadScene("Load");

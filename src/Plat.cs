@@ -316,33 +316,34 @@ public class Plat : MonoBehaviour
         }
         int changeValue = -1;
         int changeColorBox = -1;
-        // Expects the part table indexed by part index, with parts 0, 1, 4, 5, 6 and 8 present.
-        if (m_Parts[0].transform == hit)
+        PlatPart[] parts = new PlatPart[PartsNums];
+        Array.ForEach(m_Parts, part => parts[part.index] = part);
+        if (parts[0].transform == hit)
         {
             changeColorBox = 8;
             changeValue = 1;
         }
-        else if (m_Parts[1].transform == hit)
+        else if (parts[1].transform == hit)
         {
             changeColorBox = 8;
             changeValue = 0;
         }
-        else if (m_Parts[4].transform == hit)
+        else if (parts[4].transform == hit)
         {
             changeColorBox = 8;
             changeValue = 5;
         }
-        else if (m_Parts[5].transform == hit)
+        else if (parts[5].transform == hit)
         {
             changeColorBox = 8;
             changeValue = 4;
         }
-        else if (m_Parts[6].transform == hit)
+        else if (parts[6].transform == hit)
         {
             changeColorBox = 5;
             changeValue = 4;
         }
-        else if (m_Parts[8].transform == hit)
+        else if (parts[8].transform == hit)
         {
             changeColorBox = 0;
             changeValue = 1;
@@ -352,9 +353,9 @@ public class Plat : MonoBehaviour
             return;
         }
         
-        m_Parts[changeValue].platColor = Color.cyan;
-        m_Parts[changeValue].changeColor = true;
-        m_Parts[changeColorBox].platColor = color;
+        parts[changeValue].platColor = Color.cyan;
+        parts[changeValue].changeColor = true;
+        parts[changeColorBox].platColor = color;
 
         m_HasChangeWhiteColor = true;
     }

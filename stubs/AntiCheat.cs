@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
     [Serializable]
-    public struct ObscuredInt : IEquatable<ObscuredInt>
+    public struct ObscuredInt
     {
         [SerializeField]
         private int value;
@@ -24,40 +24,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         {
             return value.value;
         }
-
-        public static bool operator ==(ObscuredInt a, ObscuredInt b)
-        {
-            return a.value == b.value;
-        }
-
-        public static bool operator !=(ObscuredInt a, ObscuredInt b)
-        {
-            return a.value != b.value;
-        }
-
-        public bool Equals(ObscuredInt other)
-        {
-            return value == other.value;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is ObscuredInt && Equals((ObscuredInt)obj);
-        }
-
-        public override int GetHashCode()
-        {
-            return value.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return value.ToString();
-        }
     }
 
     [Serializable]
-    public struct ObscuredBool : IEquatable<ObscuredBool>
+    public struct ObscuredBool
     {
         [SerializeField]
         private bool value;
@@ -75,36 +45,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator bool(ObscuredBool value)
         {
             return value.value;
-        }
-
-        public static bool operator ==(ObscuredBool a, ObscuredBool b)
-        {
-            return a.value == b.value;
-        }
-
-        public static bool operator !=(ObscuredBool a, ObscuredBool b)
-        {
-            return a.value != b.value;
-        }
-
-        public bool Equals(ObscuredBool other)
-        {
-            return value == other.value;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is ObscuredBool && Equals((ObscuredBool)obj);
-        }
-
-        public override int GetHashCode()
-        {
-            return value.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return value.ToString();
         }
     }
 
@@ -139,16 +79,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static void SetString(string key, string value)
         {
             PlayerPrefs.SetString(key, value);
-        }
-
-        public static bool HasKey(string key)
-        {
-            return PlayerPrefs.HasKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            PlayerPrefs.DeleteKey(key);
         }
 
         public static void Save()

@@ -83,10 +83,10 @@ public static class TestGame
         {
             GameHost.Drag(Pixels(360));
         }
-        for (float t = 0; t < timeout && !GameManager.mainLogic.gameOver; t += 0.1f)
+        for (float t = 0; t < timeout && !GameManager.mainLogic.gameOver; t += EngineLoop.FrameTime)
         {
             Steer(Safe);
-            GameHost.Wait(0.1f);
+            EngineLoop.Step();
         }
     }
 }
