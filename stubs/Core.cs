@@ -114,10 +114,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return FindObjectsOfType<T>().FirstOrDefault();
-        }
     }
 
     public sealed class GameObject : Object
@@ -171,8 +167,6 @@ namespace UnityEngine
             get { return m_Tag; }
             set { m_Tag = value; }
         }
-
-        public int layer { get; set; }
 
         public Scene scene
         {
@@ -279,26 +273,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var result = new List<T>();
-            CollectInChildren(result, includeInactive);
-            return result.ToArray();
-        }
-
-        private void CollectInChildren<T>(List<T> result, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy)
-            {
-                return;
-            }
-            result.AddRange(GetComponents<T>());
-            foreach (Transform child in m_Transform.m_Children)
-            {
-                child.gameObject.CollectInChildren(result, includeInactive);
-            }
-        }
-
         public static GameObject Find(string name)
         {
             return s_All.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
@@ -380,11 +354,6 @@ namespace UnityEngine
             return m_GameObject.GetComponentInChildren<T>(includeInactive);
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
         public void SendMessage(string methodName, object value = null)
         {
             m_GameObject.SendMessage(methodName, value);
@@ -461,25 +430,6 @@ namespace UnityEngine
             EngineLoop.AddInvoke(this, methodName, time);
         }
 
-        public void CancelInvoke()
-        {
-            EngineLoop.CancelInvokes(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            EngineLoop.CancelInvokes(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return EngineLoop.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     // Calls the message methods (Awake, OnEnable, Start, Update, ...) that scripts declare, found by reflection.
@@ -623,13 +573,6 @@ namespace UnityEngine
                 }
                 return original is GameObject ? copy : map[original];
             }
-            if (original is Material || original is TextAsset)
-            {
-                Object asset = (Object)Activator.CreateInstance(original.GetType(), true);
-                CopyFields(original, asset, new Dictionary<Object, Object>());
-                asset.name = original.name + "(Clone)";
-                return asset;
-            }
             throw new ArgumentException("Instantiate: unsupported " + original);
         }
 
@@ -638,7 +581,6 @@ namespace UnityEngine
             bool rect = source.transform is RectTransform;
             var copy = new GameObject(source.name, rect ? new[] { typeof(RectTransform) } : new Type[0]);
             copy.tag = source.tag;
-            copy.layer = source.layer;
             copy.m_ActiveSelf = source.m_ActiveSelf;
             Transform from = source.transform, to = copy.transform;
             to.m_LocalPosition = from.m_LocalPosition;

@@ -16,18 +16,8 @@ namespace DG.Tweening.Core.Easing
         {
             switch (ease)
             {
-                case Ease.Linear:
-                    return t;
-                case Ease.InQuad:
-                    return t * t;
                 case Ease.OutQuad:
                     return -t * (t - 2f);
-                case Ease.InOutQuad:
-                    if (t < 0.5f)
-                    {
-                        return 2f * t * t;
-                    }
-                    return -2f * t * t + 4f * t - 1f;
                 case Ease.InBack:
                     return t * t * ((Overshoot + 1f) * t - Overshoot);
                 case Ease.OutBack:
@@ -54,9 +44,7 @@ namespace DG.Tweening
     public enum Ease
     {
         Linear,
-        InQuad,
         OutQuad,
-        InOutQuad,
         InBack,
         OutBack,
         OutQuart
@@ -65,8 +53,7 @@ namespace DG.Tweening
     public enum LoopType
     {
         Restart,
-        Yoyo,
-        Incremental
+        Yoyo
     }
 
     public abstract class Tween
@@ -89,8 +76,8 @@ namespace DG.Tweening
         // Reads the start value (when the tween first runs, after its delay).
         internal abstract void Startup();
 
-        // Sets the target from the eased position; loopIndex counts completed loops (for Incremental).
-        internal abstract void Apply(float easedT, int loopIndex);
+        // Sets the target from the eased position.
+        internal abstract void Apply(float easedT);
 
         internal bool TargetDestroyed
         {
@@ -150,7 +137,7 @@ namespace DG.Tweening
             // A Yoyo loop with an odd index plays backwards along the same eased curve.
             bool backward = loopType == LoopType.Yoyo && loopIndex % 2 == 1;
             float eased = EaseManager.Evaluate(ease, backward ? 1f - t : t);
-            Apply(eased, loopType == LoopType.Incremental ? loopIndex : 0);
+            Apply(eased);
         }
 
         private void Complete()
@@ -169,27 +156,9 @@ namespace DG.Tweening
             }
         }
 
-        // Kill(true): jump to the end and fire OnComplete first, as DOTween does.
-        internal void DoKill(bool complete)
+        // Kill: the tween stops where it is, without OnComplete.
+        internal void DoKill()
         {
-            if (killed)
-            {
-                return;
-            }
-            if (complete && !TargetDestroyed)
-            {
-                if (!started)
-                {
-                    started = true;
-                    Startup();
-                }
-                if (loops > 0)
-                {
-                    loopIndex = loops - 1;
-                }
-                ApplyAt(1f);
-                Complete();
-            }
             killed = true;
         }
     }
@@ -223,10 +192,9 @@ namespace DG.Tweening
             startValue = getter();
         }
 
-        internal override void Apply(float easedT, int loopIndex)
+        internal override void Apply(float easedT)
         {
-            // Incremental loops continue from where the previous loop ended.
-            setter(lerp(startValue, endValue, loopIndex + easedT));
+            setter(lerp(startValue, endValue, easedT));
         }
     }
 
@@ -298,9 +266,9 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        public static void Kill(this Tween t, bool complete = false)
+        public static void Kill(this Tween t)
         {
-            t.DoKill(complete);
+            t.DoKill();
         }
     }
 

@@ -17,7 +17,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static int frameCount { get; internal set; }
     }
@@ -37,10 +36,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
     {
     }
 
@@ -288,16 +283,6 @@ namespace UnityEngine
             s_Invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + delay });
         }
 
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            s_Invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_Invokes.Any(i => i.owner == (object)owner && i.method == method);
-        }
-
         public static void Run(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / FrameTime - 0.001f);
@@ -313,7 +298,6 @@ namespace UnityEngine
             Time.frameCount++;
             Time.unscaledDeltaTime = FrameTime;
             Time.realtimeSinceStartup += FrameTime;
-            Time.unscaledTime += FrameTime;
             float delta = Math.Min(FrameTime, Time.maximumDeltaTime) * Time.timeScale;
 
             Input.BeginFrame();
@@ -478,7 +462,6 @@ namespace UnityEngine
             Time.deltaTime = 0;
             Time.unscaledDeltaTime = 0;
             Time.time = 0;
-            Time.unscaledTime = 0;
             Time.realtimeSinceStartup = 0;
             Time.frameCount = 0;
             Input.Reset();

@@ -7,7 +7,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     // The listener lists are not serialized, so a copy made by Instantiate starts with none; they are
     // also created on demand in case a copy is made without running the initializers.
@@ -24,16 +23,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call)
         {
             Listeners.Add(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            Listeners.Clear();
         }
 
         public void Invoke()
@@ -61,16 +50,6 @@ namespace UnityEngine.Events
             Listeners.Add(call);
         }
 
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            Listeners.Clear();
-        }
-
         public void Invoke(T0 arg0)
         {
             foreach (UnityAction<T0> call in Listeners.ToArray())
@@ -93,16 +72,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0, T1> call)
         {
             Listeners.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0, T1> call)
-        {
-            Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            Listeners.Clear();
         }
 
         public void Invoke(T0 arg0, T1 arg1)

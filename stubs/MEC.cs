@@ -13,11 +13,6 @@ namespace MEC
         {
             this.id = id;
         }
-
-        public bool IsValid
-        {
-            get { return id != 0; }
-        }
     }
 
     public class Timing : MonoBehaviour

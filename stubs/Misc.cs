@@ -71,16 +71,6 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            Values[key] = value;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
@@ -89,13 +79,6 @@ namespace UnityEngine
         public static void SetString(string key, string value)
         {
             Values[key] = value ?? "";
-        }
-
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
         }
 
         public static void DeleteAll()
@@ -145,7 +128,6 @@ namespace UnityEngine
 
         public static T FromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json, Settings);
 
-        public static string ToJson(object obj) => obj == null ? "" : JsonConvert.SerializeObject(obj, Settings);
     }
 
     public interface ILogger
@@ -174,9 +156,7 @@ namespace UnityEngine
         private static string Text(object message) => message == null ? "Null" : message.ToString();
 
         public static void Log(object message) => Write("Log", Text(message));
-        public static void LogFormat(string format, params object[] args) => Write("Log", string.Format(format, args));
         public static void LogWarning(object message) => Write("Warning", Text(message));
-        public static void LogWarningFormat(string format, params object[] args) => Write("Warning", string.Format(format, args));
         public static void LogError(object message) => Write("Error", Text(message));
         public static void LogErrorFormat(string format, params object[] args) => Write("Error", string.Format(format, args));
         public static void LogException(Exception exception) => Write("Exception", Text(exception));
@@ -203,48 +183,9 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class HeaderAttribute : Attribute
-    {
-        public readonly string header;
-
-        public HeaderAttribute(string header)
-        {
-            this.header = header;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute
-    {
-        public readonly float min;
-        public readonly float max;
-
-        public RangeAttribute(float min, float max)
-        {
-            this.min = min;
-            this.max = max;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public Type m_Type0;
-
-        public RequireComponent(Type requiredComponent)
-        {
-            m_Type0 = requiredComponent;
-        }
-    }
-
     public class TextAsset : Object
     {
         private string m_Text;
-
-        public TextAsset() : this("")
-        {
-        }
 
         public TextAsset(string text)
         {

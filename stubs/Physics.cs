@@ -67,21 +67,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
 
-        public Rigidbody attachedRigidbody
-        {
-            get
-            {
-                for (Transform t = transform; t != null; t = t.parent)
-                {
-                    Rigidbody body = t.GetComponent<Rigidbody>();
-                    if (body != null)
-                    {
-                        return body;
-                    }
-                }
-                return null;
-            }
-        }
     }
 
     public class BoxCollider : Collider

@@ -47,11 +47,6 @@ namespace UnityEngine
             m_Floats[name] = value;
         }
 
-        public float GetFloat(string name)
-        {
-            float value;
-            return m_Floats.TryGetValue(name, out value) ? value : 0f;
-        }
     }
 
     public class Renderer : Component
@@ -134,25 +129,11 @@ namespace UnityEngine
         }
     }
 
+    // Animations are not played; a trigger has no visible effect here.
     public class Animator : Behaviour
     {
-        [NonSerialized] private string m_LastTrigger;
-        [NonSerialized] private int m_TriggerCount;
-
-        public string lastTrigger
-        {
-            get { return m_LastTrigger; }
-        }
-
-        public int triggerCount
-        {
-            get { return m_TriggerCount; }
-        }
-
         public void SetTrigger(string name)
         {
-            m_LastTrigger = name;
-            m_TriggerCount++;
         }
     }
 
@@ -257,6 +238,5 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 }

@@ -158,11 +158,6 @@ namespace UnityEngine.SceneManagement
             s_Builders[sceneName] = builder;
         }
 
-        public static int sceneCount
-        {
-            get { return s_Loaded.Count; }
-        }
-
         public static Scene GetActiveScene()
         {
             return s_Active;

@@ -94,11 +94,6 @@ namespace UnityEngine
             return rotation * direction;
         }
 
-        public Vector3 InverseTransformDirection(Vector3 direction)
-        {
-            return Quaternion.Inverse(rotation) * direction;
-        }
-
         private static Vector3 Divide(Vector3 v, Vector3 s)
         {
             return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
@@ -176,11 +171,6 @@ namespace UnityEngine
             return m_Children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            return (object)m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
-        }
-
         public void SetAsLastSibling()
         {
             if ((object)m_Parent != null)
@@ -188,18 +178,6 @@ namespace UnityEngine
                 m_Parent.m_Children.Remove(this);
                 m_Parent.m_Children.Add(this);
             }
-        }
-
-        public bool IsChildOf(Transform other)
-        {
-            for (Transform t = this; (object)t != null; t = t.m_Parent)
-            {
-                if (t == other)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         public IEnumerator GetEnumerator()

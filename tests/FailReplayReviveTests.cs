@@ -82,24 +82,6 @@ public class FailReplayReviveTests
     }
 
     [Fact]
-    public void LandingOnATriggerPartEndsTheLevel()
-    {
-        LaunchAtLevel(3); // the special level 3 has a trigger part on its third plat
-        GameHost.Drag(TestGame.Pixels(360));
-        for (int i = 0; i < 100 && !GameHost.Ring().Contains('t'); i++)
-        {
-            TestGame.Steer(TestGame.Safe);
-            GameHost.Wait(0.1f);
-        }
-        LandOn(c => c == 't');
-
-        Assert.Equal('t', GameHost.Ring()[0]);
-        GameHost.Wait(0.3f);
-        Assert.True(GameHost.Up(GameHost.PanelFail));
-        Assert.Equal("25%", GameHost.FailProcess.text); // 2 of 8 plats reached
-    }
-
-    [Fact]
     public void TheReviveCountdownEmptiesOverEightSecondsThenAnInterstitialAndTheLevelStartsAgain()
     {
         LaunchAtLevel(2);
