@@ -5,7 +5,7 @@ namespace BraraNex
 {
 	/// <summary>
 	/// Object pools keyed by prefab name. Spawned objects get renamed by the game, so the pool each
-	/// instance belongs to is remembered by the instance itself.
+	/// instance belongs to is kept beside it.
 	/// </summary>
 	public class PoolManager : MonoBehaviour
 	{
@@ -30,23 +30,15 @@ namespace BraraNex
 				m_Pools.Add(name, free);
 			}
 
-			GameObject go = null;
-			while (go == null && free.Count > 0)
+			GameObject go;
+			if (free.Count > 0)
 			{
-				// Instances destroyed with their scene are skipped.
 				go = free[free.Count - 1];
 				free.RemoveAt(free.Count - 1);
 			}
-
-			if (go == null)
+			else
 			{
-				GameObject prefab = FindPrefab(name);
-				if (prefab == null)
-				{
-					Debug.LogError("PoolManager: no prefab named " + name);
-					return null;
-				}
-				go = Instantiate(prefab, transform);
+				go = Instantiate(FindPrefab(name), transform);
 				m_PoolNames[go] = name;
 			}
 
@@ -56,23 +48,11 @@ namespace BraraNex
 
 		public void Remove(GameObject go)
 		{
-			if (go == null)
-			{
-				return;
-			}
-
-			string name;
-			if (!m_PoolNames.TryGetValue(go, out name))
-			{
-				// Not spawned by this pool.
-				Destroy(go);
-				return;
-			}
-
 			go.SetActive(false);
 			go.transform.SetParent(transform);
-			// A second Remove of the same instance must not hand it out twice.
-			List<GameObject> free = m_Pools[name];
+			// A plat can be removed twice (recycled after its fall, then cleared with the level); it is
+			// still handed out once.
+			List<GameObject> free = m_Pools[m_PoolNames[go]];
 			if (!free.Contains(go))
 			{
 				free.Add(go);
@@ -83,7 +63,7 @@ namespace BraraNex
 		{
 			for (int i = 0; i < m_Prefabs.Length; i++)
 			{
-				if (m_Prefabs[i] != null && m_Prefabs[i].name == name)
+				if (m_Prefabs[i].name == name)
 				{
 					return m_Prefabs[i];
 				}
