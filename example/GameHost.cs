@@ -469,6 +469,14 @@ public static class GameHost
         return new string(Enumerable.Range(0, 12).Select(Sector).ToArray());
     }
 
+    /// <summary>A level marker: + passed, - not reached, o under the pointer; * after it while its special sign is up.</summary>
+    private static string Marker(UI_LevelSign sign)
+    {
+        string mark = sign.transform.localPosition.y == LevelPointer.localPosition.y ? "o"
+            : sign.image.color == Color.white ? "+" : "-";
+        return Up(sign.sign.gameObject) ? mark + "*" : mark;
+    }
+
     public static bool Up(GameObject panel)
     {
         return panel != null && panel.activeInHierarchy;
@@ -484,6 +492,7 @@ public static class GameHost
         line.Append("level " + CurrentLevel.text + " next " + NextLevel.text);
         line.Append(" | score " + CurrentScore.text + " best " + BestScore.text);
         line.Append(" | progress " + ProgressBar.fillAmount.ToString("0.00"));
+        line.Append(" | map " + string.Concat(LevelSigns.Select(Marker)));
         line.Append(" | ball " + ColorCode(Ball.color));
         var panels = new List<string>();
         if (Up(PanelOpen))
