@@ -8,68 +8,43 @@ namespace UnityEngine
 {
     public class AndroidJavaObject
     {
-        // True for the object UnityPlayer.currentActivity gives; calls on any other object do nothing.
-        private readonly bool m_IsActivity;
-
-        internal AndroidJavaObject(bool isActivity)
+        internal AndroidJavaObject()
         {
-            m_IsActivity = isActivity;
         }
 
         public void Call(string method, params object[] args)
         {
-            if (m_IsActivity)
-            {
-                AndroidActivity.Receive(method, args);
-            }
+            AndroidActivity.Receive(method, args);
         }
 
         public T Call<T>(string method, params object[] args)
         {
-            if (!m_IsActivity)
-            {
-                return default(T);
-            }
             object result = AndroidActivity.Receive(method, args);
             return result is T value ? value : default(T);
-        }
-
-        public virtual T GetStatic<T>(string field)
-        {
-            return default(T);
         }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        private readonly string m_ClassName;
-
-        public AndroidJavaClass(string className) : base(false)
+        public AndroidJavaClass(string className)
         {
-            m_ClassName = className;
         }
 
-        public override T GetStatic<T>(string field)
+        // The game asks UnityPlayer for currentActivity alone.
+        public T GetStatic<T>(string field)
         {
-            if (m_ClassName == "com.unity3d.player.UnityPlayer" && field == "currentActivity"
-                && typeof(T) == typeof(AndroidJavaObject))
-            {
-                return (T)(object)new AndroidJavaObject(true);
-            }
-            return default(T);
+            return (T)(object)new AndroidJavaObject();
         }
     }
 
     // One call the activity received: the method name and its arguments as strings.
     public sealed class AndroidCall
     {
-        public readonly string Method;
         public readonly string[] Args;
         public readonly string Text;
 
         internal AndroidCall(string method, object[] args)
         {
-            Method = method;
             args = args ?? new object[0];
             Args = new string[args.Length];
             StringBuilder sb = new StringBuilder(method).Append('(');
@@ -95,11 +70,6 @@ namespace UnityEngine
                 }
             }
             Text = sb.Append(')').ToString();
-        }
-
-        public override string ToString()
-        {
-            return Text;
         }
     }
 

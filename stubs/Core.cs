@@ -37,11 +37,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             return other is Object o ? this == o : other == null && m_Destroyed;
@@ -65,11 +60,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Cloner.Clone(original, parent);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Clone(original, null);
         }
 
         public static void Destroy(Object obj, float t = 0f)
@@ -99,10 +89,6 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (go is T g)
-                {
-                    result.Add(g);
-                }
                 foreach (Component c in go.m_Components)
                 {
                     if (c is T t && !c.m_Destroyed)
@@ -125,10 +111,6 @@ namespace UnityEngine
         [NonSerialized] internal Scene m_Scene;
         [NonSerialized] private Transform m_Transform;
         [NonSerialized] private string m_Tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, new Type[0])
         {
@@ -241,11 +223,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_Components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.m_Destroyed);
-        }
-
         public T[] GetComponents<T>()
         {
             return m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray();
@@ -339,24 +316,9 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             return m_GameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            m_GameObject.SendMessage(methodName, value);
         }
     }
 
@@ -392,7 +354,6 @@ namespace UnityEngine
         [NonSerialized] internal bool m_Awoken;
         [NonSerialized] internal bool m_Live;
         [NonSerialized] internal bool m_Started;
-        [NonSerialized] internal int m_Order;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -415,11 +376,6 @@ namespace UnityEngine
             Coroutines.Stop(this, c => c.m_MethodName == methodName);
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            Coroutines.Stop(this, c => c == routine);
-        }
-
         public void StopAllCoroutines()
         {
             Coroutines.Stop(this, c => true);
@@ -437,11 +393,9 @@ namespace UnityEngine
     {
         internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         private static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
-        private static int s_Order;
 
         internal static void Register(MonoBehaviour mb)
         {
-            mb.m_Order = ++s_Order;
             s_Behaviours.Add(mb);
         }
 
@@ -463,11 +417,7 @@ namespace UnityEngine
         {
             try
             {
-                object result = m.Invoke(mb, args);
-                if (result is IEnumerator routine)
-                {
-                    Coroutines.Start(mb, routine, null);
-                }
+                m.Invoke(mb, args);
             }
             catch (TargetInvocationException e)
             {
@@ -678,21 +628,6 @@ namespace UnityEngine
                     list.Add(CopyValue(item, map));
                 }
                 return list;
-            }
-            if (value is IDictionary dictionary)
-            {
-                var copy = (IDictionary)Activator.CreateInstance(type);
-                foreach (DictionaryEntry entry in dictionary)
-                {
-                    copy[entry.Key] = CopyValue(entry.Value, map);
-                }
-                return copy;
-            }
-            if ((type.IsDefined(typeof(SerializableAttribute), false) && !type.FullName.StartsWith("System.")) || type.Assembly == s_StubAssembly)
-            {
-                object copy = Activator.CreateInstance(type, true);
-                CopyFields(value, copy, map);
-                return copy;
             }
             return value;
         }

@@ -43,7 +43,6 @@ namespace DG.Tweening
 
     public enum Ease
     {
-        Linear,
         OutQuad,
         InBack,
         OutBack,

@@ -39,23 +39,9 @@ namespace UnityEngine
     {
     }
 
-    public abstract class CustomYieldInstruction : IEnumerator
+    public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }
-
-        public object Current
-        {
-            get { return null; }
-        }
-
-        public bool MoveNext()
-        {
-            return keepWaiting;
-        }
-
-        public void Reset()
-        {
-        }
     }
 
     public class WaitForSecondsRealtime : CustomYieldInstruction
@@ -77,7 +63,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal string m_MethodName;
-        internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
+        internal IEnumerator m_Routine;
         internal object m_Wait;
         internal float m_ResumeAt;
         internal int m_StepFrame;
@@ -99,8 +85,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { m_Owner = owner, m_MethodName = methodName };
-            c.m_Stack.Push(routine);
+            var c = new Coroutine { m_Owner = owner, m_MethodName = methodName, m_Routine = routine };
             s_Running.Add(c);
             Step(c);
             return c;
@@ -119,44 +104,26 @@ namespace UnityEngine
         private static void Step(Coroutine c)
         {
             c.m_StepFrame = Time.frameCount;
-            while (!c.m_Done)
+            bool more;
+            try
             {
-                IEnumerator top = c.m_Stack.Peek();
-                bool more;
-                try
-                {
-                    more = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    EngineLoop.ReportException(e);
-                    c.m_Done = true;
-                    s_Running.Remove(c);
-                    return;
-                }
-                if (!more)
-                {
-                    c.m_Stack.Pop();
-                    if (c.m_Stack.Count == 0)
-                    {
-                        c.m_Done = true;
-                        s_Running.Remove(c);
-                        return;
-                    }
-                    continue;
-                }
-                object wait = top.Current;
-                if (wait is IEnumerator nested && !(wait is CustomYieldInstruction))
-                {
-                    c.m_Stack.Push(nested);
-                    continue;
-                }
-                c.m_Wait = wait;
-                if (wait is WaitForSeconds seconds)
-                {
-                    c.m_ResumeAt = Time.time + seconds.m_Seconds;
-                }
+                more = c.m_Routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                EngineLoop.ReportException(e);
+                more = false;
+            }
+            if (!more)
+            {
+                c.m_Done = true;
+                s_Running.Remove(c);
                 return;
+            }
+            c.m_Wait = c.m_Routine.Current;
+            if (c.m_Wait is WaitForSeconds seconds)
+            {
+                c.m_ResumeAt = Time.time + seconds.m_Seconds;
             }
         }
 
@@ -176,10 +143,6 @@ namespace UnityEngine
                     return Time.time >= c.m_ResumeAt;
                 case CustomYieldInstruction custom:
                     return !custom.keepWaiting;
-                case Coroutine other:
-                    return other.m_Done;
-                case AsyncOperation operation:
-                    return operation.isDone;
                 default:
                     return true;
             }

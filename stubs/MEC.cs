@@ -7,12 +7,6 @@ namespace MEC
 {
     public struct CoroutineHandle
     {
-        private readonly int id;
-
-        internal CoroutineHandle(int id)
-        {
-            this.id = id;
-        }
     }
 
     public class Timing : MonoBehaviour
@@ -30,7 +24,6 @@ namespace MEC
         }
 
         private static Timing instance;
-        private static int nextId;
 
         [NonSerialized]
         private readonly List<Routine> routines = new List<Routine>();
@@ -78,7 +71,7 @@ namespace MEC
             Routine r = new Routine { body = coroutine, tag = tag };
             timing.routines.Add(r);
             timing.Advance(r);
-            return new CoroutineHandle(++nextId);
+            return new CoroutineHandle();
         }
 
         public static int KillCoroutines(string tag)

@@ -9,7 +9,7 @@ using Newtonsoft.Json.Serialization;
 
 namespace UnityEngine
 {
-    // Values (int, float or string) live in memory; Save writes them all to PlayerPrefs.json in the
+    // Values (int or string) live in memory; Save writes them all to PlayerPrefs.json in the
     // current working folder, read lazily at first access and again by Reload (a simulated restart).
     public static class PlayerPrefs
     {
@@ -44,9 +44,6 @@ namespace UnityEngine
                 {
                     case JTokenType.Integer:
                         result[pair.Key] = pair.Value.Value<int>();
-                        break;
-                    case JTokenType.Float:
-                        result[pair.Key] = pair.Value.Value<float>();
                         break;
                     case JTokenType.String:
                         result[pair.Key] = pair.Value.Value<string>();
@@ -175,11 +172,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class TooltipAttribute : Attribute
     {
-        public readonly string tooltip;
-
         public TooltipAttribute(string tooltip)
         {
-            this.tooltip = tooltip;
         }
     }
 

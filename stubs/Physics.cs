@@ -15,12 +15,6 @@ namespace UnityEngine
         [NonSerialized] internal Vector3 m_Force;
         [NonSerialized] private bool m_Sleeping;
 
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
-        }
-
         // A force applied over one fixed step: turned into velocity at the next Physics.Simulate.
         public void AddForce(Vector3 force)
         {
@@ -77,10 +71,9 @@ namespace UnityEngine
 
         // Distance along a normalized ray to the box's surface, or false. A ray starting inside
         // the box does not hit it (as PhysX).
-        internal bool Intersect(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
+        internal bool Intersect(Vector3 origin, Vector3 direction, out float distance)
         {
             distance = 0f;
-            normal = new Vector3(0f, 0f, 0f);
             Vector3 scale = transform.lossyScale;
             if (scale.x == 0f || scale.y == 0f || scale.z == 0f)
             {
@@ -96,7 +89,6 @@ namespace UnityEngine
             float tEnter = float.NegativeInfinity;
             float tExit = float.PositiveInfinity;
             int axis = -1;
-            float side = 0f;
             for (int i = 0; i < 3; i++)
             {
                 if (float.IsNaN(os[i]) || float.IsNaN(ds[i]))
@@ -123,7 +115,6 @@ namespace UnityEngine
                 {
                     tEnter = t1;
                     axis = i;
-                    side = ds[i] > 0f ? -1f : 1f;
                 }
                 tExit = Math.Min(tExit, t2);
             }
@@ -132,11 +123,6 @@ namespace UnityEngine
                 return false;
             }
             distance = tEnter;
-            // Face normal in local space, turned to world space (scale only flips its sign).
-            float[] s = { scale.x, scale.y, scale.z };
-            float[] n = { 0f, 0f, 0f };
-            n[axis] = side * Math.Sign(s[axis]);
-            normal = transform.TransformDirection(new Vector3(n[0], n[1], n[2]));
             return true;
         }
     }
@@ -149,7 +135,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public Vector3 normal;
         public float distance;
 
         public Transform transform
@@ -179,12 +164,6 @@ namespace UnityEngine
             return Raycast(ray.origin, ray.direction, out hit, maxDistance);
         }
 
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity)
-        {
-            RaycastHit hit;
-            return Raycast(ray.origin, ray.direction, out hit, maxDistance);
-        }
-
         // Against enabled box colliders on active objects, triggers included; the nearest hit.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = float.PositiveInfinity)
         {
@@ -203,15 +182,13 @@ namespace UnityEngine
                     continue;
                 }
                 float distance;
-                Vector3 normal;
-                if (box.Intersect(origin, direction, out distance, out normal) && distance <= maxDistance
+                if (box.Intersect(origin, direction, out distance) && distance <= maxDistance
                     && (!found || distance < hit.distance))
                 {
                     found = true;
                     hit.collider = box;
                     hit.distance = distance;
                     hit.point = origin + direction * distance;
-                    hit.normal = normal;
                 }
             }
             return found;

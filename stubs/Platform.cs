@@ -7,10 +7,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0,
-        Escape = 27,
-        Space = 32,
-        Mouse0 = 323
+        Escape = 27
     }
 
     public static class Input
@@ -100,11 +97,6 @@ namespace UnityEngine
         }
 
         public static int targetFrameRate { get; set; } = -1;
-
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
 
         // Ends the host's loop.
         public static void Quit()

@@ -9,7 +9,6 @@ namespace Com.LuisPedroFonseca.ProCamera2D
     public class CameraTarget
     {
         public Transform TargetTransform;
-        public float TargetInfluenceH = 1f;
         public float TargetInfluenceV = 1f;
         public Vector2 TargetOffset;
     }
@@ -19,13 +18,13 @@ namespace Com.LuisPedroFonseca.ProCamera2D
         [NonSerialized]
         public List<CameraTarget> CameraTargets = new List<CameraTarget>();
 
-        // duration (the time over which the real package fades the target's influence in) is not used.
+        // targetInfluenceH (the follow is vertical) and duration (the time over which the real package fades the
+        // target's influence in) are not used.
         public CameraTarget AddCameraTarget(Transform targetTransform, float targetInfluenceH = 1f, float targetInfluenceV = 1f, float duration = 0f, Vector2 targetOffset = default(Vector2))
         {
             CameraTarget target = new CameraTarget
             {
                 TargetTransform = targetTransform,
-                TargetInfluenceH = targetInfluenceH,
                 TargetInfluenceV = targetInfluenceV,
                 TargetOffset = targetOffset
             };

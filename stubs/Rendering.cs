@@ -31,7 +31,7 @@ namespace UnityEngine
             m_Colors[name] = value;
         }
 
-        // An unset "_Color" is white (the shaders' default); other unset colours are clear.
+        // An unset "_Color" is white (the shaders' default).
         public Color GetColor(string name)
         {
             Color value;
@@ -39,7 +39,7 @@ namespace UnityEngine
             {
                 return value;
             }
-            return name == "_Color" ? Color.white : new Color(0f, 0f, 0f, 0f);
+            return Color.white;
         }
 
         public void SetFloat(string name, float value)
@@ -62,7 +62,6 @@ namespace UnityEngine
 
         public Material sharedMaterial
         {
-            get { return sharedMaterials != null && sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
             set
             {
                 if (sharedMaterials == null || sharedMaterials.Length == 0)
@@ -93,7 +92,6 @@ namespace UnityEngine
                 }
                 return m_Instances;
             }
-            set { m_Instances = (Material[])value.Clone(); }
         }
 
         public Material material
@@ -141,48 +139,26 @@ namespace UnityEngine
     {
         public struct MinMaxGradient
         {
-            private Color m_Color;
-
-            public MinMaxGradient(Color color)
-            {
-                m_Color = color;
-            }
-
-            public Color color
-            {
-                get { return m_Color; }
-                set { m_Color = value; }
-            }
-
             public static implicit operator MinMaxGradient(Color color)
             {
-                return new MinMaxGradient(color);
+                return new MinMaxGradient();
             }
         }
 
-        // Bound to its system: setting startColor writes through.
+        // Nothing is drawn, so the start colour is taken and not kept.
         public struct MainModule
         {
-            private readonly ParticleSystem m_System;
-
-            internal MainModule(ParticleSystem system)
-            {
-                m_System = system;
-            }
-
             public MinMaxGradient startColor
             {
-                get { return m_System.m_StartColor; }
-                set { m_System.m_StartColor = value; }
+                set { }
             }
         }
 
-        private MinMaxGradient m_StartColor = new MinMaxGradient(Color.white);
         [NonSerialized] private bool m_IsPlaying;
 
         public MainModule main
         {
-            get { return new MainModule(this); }
+            get { return new MainModule(); }
         }
 
         public bool isPlaying
@@ -198,11 +174,6 @@ namespace UnityEngine
         public void Play(bool withChildren)
         {
             ForEach(withChildren, system => system.m_IsPlaying = true);
-        }
-
-        public void Stop()
-        {
-            ForEach(true, system => system.m_IsPlaying = false);
         }
 
         public void Clear(bool withChildren = true)

@@ -56,10 +56,6 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             Object asset = Load(path);
-            if (asset is T t)
-            {
-                return t;
-            }
             return asset is GameObject go ? go.GetComponent<T>() : null;
         }
 

@@ -1,13 +1,12 @@
 // Stand-in for Unity's UnityEngine.Transform and RectTransform: a plain parent/child hierarchy with
 // local and world poses.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Vector3 m_LocalPosition = Vector3.zero;
         [NonSerialized] internal Quaternion m_LocalRotation = Quaternion.identity;
@@ -51,12 +50,6 @@ namespace UnityEngine
             set { m_LocalRotation = (object)m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
@@ -72,11 +65,6 @@ namespace UnityEngine
             get { return rotation * Vector3.up; }
         }
 
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
         public Vector3 TransformPoint(Vector3 point)
         {
             Vector3 p = m_LocalRotation * Vector3.Scale(m_LocalScale, point) + m_LocalPosition;
@@ -87,11 +75,6 @@ namespace UnityEngine
         {
             Vector3 p = (object)m_Parent == null ? point : m_Parent.InverseTransformPoint(point);
             return Divide(Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition), m_LocalScale);
-        }
-
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
         }
 
         private static Vector3 Divide(Vector3 v, Vector3 s)
@@ -178,11 +161,6 @@ namespace UnityEngine
                 m_Parent.m_Children.Remove(this);
                 m_Parent.m_Children.Add(this);
             }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_Children.ToArray().GetEnumerator();
         }
     }
 
