@@ -367,16 +367,25 @@ public static class GameHost
         EngineLoop.Run(seconds);
     }
 
-    /// <summary>Presses mid-screen, drags px pixels sideways over a few frames, and releases.</summary>
+    /// <summary>Presses mid-screen, drags px pixels sideways over a few frames, and releases. A drag longer
+    /// than the swipe threshold (ParamManager's minParamRotate) has a frame just where it passes it, so the
+    /// tower turns by the rest of the drag.</summary>
     public static void Drag(float px)
     {
         var start = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
         Input.SetPointer(start, true);
         EngineLoop.Step();
         const int moves = 6;
-        for (int i = 1; i <= moves; i++)
+        List<float> offsets = Enumerable.Range(1, moves).Select(i => px * i / moves).ToList();
+        float threshold = ParamManager.instance.minParamRotate;
+        if (Mathf.Abs(px) > threshold)
         {
-            Input.SetPointer(start + new Vector2(px * i / moves, 0), true);
+            offsets.RemoveAll(offset => Mathf.Abs(offset) <= threshold);
+            offsets.Insert(0, Math.Sign(px) * threshold);
+        }
+        foreach (float offset in offsets)
+        {
+            Input.SetPointer(start + new Vector2(offset, 0), true);
             EngineLoop.Step();
         }
         Input.SetPointer(start + new Vector2(px, 0), false);

@@ -210,8 +210,10 @@ public class AndroidManager : MonoBehaviour
     public void VideoReadyStateCall(string str)
     {
         if (mVideoReadyState == null) return;
-        mVideoReadyState(str == "true");
+        // Cleared before the call, so a request made from inside the callback keeps its own.
+        Action<bool> callback = mVideoReadyState;
         mVideoReadyState = null;
+        callback(str == "true");
     }
 
     /// <summary>

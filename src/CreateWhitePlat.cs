@@ -171,7 +171,7 @@ public class CreateWhitePlat
                 // The ternary binds before Clamp: with a 3 in 10 chance the range is level - 8,
                 // otherwise round((level - 5) * 0.75), so level 20 gives 12 or 11 and a 3-in-12
                 // chance.
-                int s = Mathf.Clamp(10 + Random.Range(0, 10) < 3 ?
+                int s = Mathf.Clamp(Random.Range(0, 10) < 3 ?
                     level - 8 : Mathf.RoundToInt((level - 5) * 0.75f), 0, 100);
 
                 result = Random.Range(0, s) < 3;

@@ -18,6 +18,9 @@ public class Difficult {
         public int[] level_21_22;
         public int[] level_23_25;
         public int[] level_26_28;
+        // Set after a pick to the next band when that one is filled, and kept across calls, so a null
+        // band falls back to the last filled one.
+        private int[] lastList;
 
         /// <summary>
         /// Unreferenced in this class. It treats random as a 1..100 roll split across the list.
@@ -53,10 +56,6 @@ public class Difficult {
         /// </summary>
         public void SetPlat(Plat plat, int deep) {
             int[] list = null;
-            // lastList is local and starts null on every call, so the fallback assignments made
-            // after each pick never reach a later branch. A null band therefore leaves list null,
-            // and list.Length throws.
-            int[] lastList = null;
             if (deep < 5) {
                 list = this.level_1_5;
                 // Random.Range with int arguments excludes the upper bound, so the index is always
@@ -174,9 +173,8 @@ public class Difficult {
             if (!m_Data.ContainsKey(type)) {
                 detail = new PlatDetailData();
                 // Only three bands are filled for this group, so a depth of 15 or more reaches a
-                // null band and SetPlat throws. Groups with four bands fail from depth 20 up and
-                // groups with six bands from depth 25 up. Only levels 60 and above fill all seven
-                // bands.
+                // null band and SetPlat falls back to the last band filled. Only levels 60 and above
+                // fill all seven bands.
                 detail.level_1_5 = new int[] { 6 };
                 detail.level_6_10 = new int[] { 6 };
                 detail.level_11_15 = new int[] { 7 };

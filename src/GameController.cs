@@ -128,18 +128,18 @@ void OnTouchDown(Collider2D col,int tId) {
 			}
 		}
 
-		// Drag distance is taken off rotateNeedAngle until it runs out; only the move that brings
-		// it to zero or below starts the ball and goes on to rotate.
+		// The swipe's distance so far is taken off minParamRotate; only the move that brings
+		// rotateNeedAngle to zero or below starts the ball and goes on to rotate.
 		if (ParamManager.instance.rotateNeedAngle > 0) {
 			ParamManager.instance.startGameState = false;
-			ParamManager.instance.rotateNeedAngle -= Mathf.Abs(offsetValue.x);
+			ParamManager.instance.rotateNeedAngle = ParamManager.instance.minParamRotate - Mathf.Abs(offsetValue.x);
 			if (ParamManager.instance.rotateNeedAngle > 0) {
 				return;
 			}
 			
 			// Rotation is measured from the angle held when the threshold ran out, so the tower
 			// does not jump by the distance already dragged.
-			mTouchAngle = CurAngle;
+			mTouchAngle = CurAngle + offsetValue.x * m_PerDegree;
 
 			Player.instance.StartToDrop();
 			WaitForPlay();

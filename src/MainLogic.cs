@@ -616,9 +616,9 @@ public class MainLogic : MonoBehaviour
         {
             probability = 0;
         }
-        // Random.Range(0,100) gives 0..99, so a probability of 0 still passes when the roll is 0;
-        // the test is strict greater-than.
-        if (Random.Range(0, 100) > probability)
+        // Random.Range(0,100) gives 0..99, so a roll below probability passes and a probability of
+        // 0 never does.
+        if (Random.Range(0, 100) >= probability)
         {
             return null;
         }

@@ -239,7 +239,8 @@ public class Panel_Fail : PanelView
             yield return new WaitForSecondsRealtime(0.01f * countDownTime);
             //计时减少至0，隐藏按钮
             //会弹出广告，代替正常操作
-            if (!mVideoState)
+            // It also stops once revive, replay or expiry has acted on this opening.
+            if (!mVideoState && m_CanTouch)
             {
                 m_CountDown.fillAmount -= 0.01f;
                 if (m_CountDown.fillAmount <= 0)

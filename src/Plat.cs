@@ -187,7 +187,7 @@ public class Plat : MonoBehaviour
         for (int i = count - 1; i >= 0; i--)
         {
             m_Parts[i] = parts[i];
-            // A relate ID with no matching part leaves that entry null.
+            // A relate ID with no matching part leaves that entry null; recolouring skips it.
             if (m_Parts[i].isMain)
             {
                 if (m_Parts[i].relateIDs != null && m_Parts[i].relateIDs.Length > 0)
@@ -372,7 +372,10 @@ public class Plat : MonoBehaviour
                 {
                     part.platColor = Color.cyan;
                 }
-                part.relates[i].changeColor = isChangeColor;
+                if (part.relates[i] != null)
+                {
+                    part.relates[i].changeColor = isChangeColor;
+                }
             }
         }
     }

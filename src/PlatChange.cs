@@ -38,12 +38,13 @@ public class PlatChange
 
     public void InitData(Vector3 playerCorePosition)
     {
-        // Camera and cylinder setup runs once per singleton lifetime; the reset below runs on
-        // every call.
+        // Camera and cylinder setup and the saved best score load run once per singleton lifetime;
+        // the reset below runs on every call.
         if (!m_Init)
         {
             m_Init = true;
             m_Camera = Camera.main.transform;
+            m_Score = PlayerPrefs.GetInt(m_ID_Score, 0);
             // Unlimited mode uses a short cylinder that follows the camera, the level mode a tall
             // fixed one at the origin.
             cylinder.height = isUnlimited ? 10 : 400;

@@ -54,7 +54,10 @@ public class PlatPart : MonoBehaviour
             {
                 for (int i = relates.Length - 1; i >= 0; i--)
                 {
-                    relates[i].platColor = value;
+                    if (relates[i] != null)
+                    {
+                        relates[i].platColor = value;
+                    }
                 }
             }
         }
@@ -64,6 +67,7 @@ public class PlatPart : MonoBehaviour
     {
         set
         {
+            m_Plat = value;
             m_Collider.gameObject.GetComponent<PlatHit>().plat = value;
         }
     }
@@ -169,7 +173,6 @@ public class PlatPart : MonoBehaviour
         }
         m_Rigidbody = null;
         m_Collider.isTrigger = true;
-        m_Plat = null;
         transform.localPosition = Vector3.zero;
         // Only the Y angle of the core rotation is applied; X and Z are dropped.
         transform.localRotation = Quaternion.Euler(0f, m_CoreRotation.y, 0f);
@@ -188,8 +191,7 @@ public class PlatPart : MonoBehaviour
     }
 
     /// <summary>
-    /// Mirrors the physical reset of Init but leaves pose, scale, sway and the owning Plat
-    /// untouched.
+    /// Mirrors the physical reset of Init but leaves pose, scale and sway untouched.
     /// </summary>
     void OnEnable()
     {

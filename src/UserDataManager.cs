@@ -66,8 +66,8 @@ public class UserDataManager : MonoBehaviour
         set
         {
             // Only a higher value is stored; lower or equal assignments are ignored, so this value
-            // never goes down.
-            if (m_Dropping >= value)
+            // never goes down. It is compared with the saved value, loaded through the getter.
+            if (dropping >= value)
             {
                 return;
             }
@@ -205,6 +205,7 @@ public class UserDataManager : MonoBehaviour
                 ObscuredPrefs.SetBool(m_ID_IsNewDay, m_NewDay);
                 ObscuredPrefs.SetString(m_ID_LastPlayDay, lastDay);
                 Debug.Log("新的一天===="+m_NewDay);
+                ObscuredPrefs.Save();
                 return true;
             }
         }       

@@ -118,6 +118,8 @@ public class PartsAndLevelsTests
     {
         // A seed whose plats put wrong colours under the ball on the way down.
         Launch(5, seed: 2);
+        // A slowdown asked for at the scale already in force must not block the next one.
+        BraraNex.App.SlowTimeForSeconds(Time.timeScale);
         Assert.Equal(7, PlayTo(1).Count(c => c == 'S'));
         RadialBlur blur = Camera.main.GetComponent<RadialBlur>();
         PlatChange change = PlatChange.GetInstance();
@@ -128,6 +130,7 @@ public class PartsAndLevelsTests
         float y = GameHost.Ball.transform.position.y;
         GameHost.Wait(0.5f);
         Assert.Equal(y, GameHost.Ball.transform.position.y);
+        Assert.Equal(0.5f, Time.timeScale);
         Until(() => Time.timeScale == 3.5f, false);
 
         // Each plat it lands on breaks, whatever colour is under the ball, and takes 20 energy.
@@ -168,6 +171,13 @@ public class PartsAndLevelsTests
 
         Assert.Equal(0, PlayerPrefs.GetInt("save - dropping", -1));
         Assert.Empty(EngineLoop.exceptions);
+
+        // A lower index than the saved one, set before any read after a restart, leaves it saved.
+        PlayerPrefs.SetInt("save - dropping", 1);
+        PlayerPrefs.Save();
+        TestGame.Restart();
+        GameManager.userData.dropping = 0;
+        Assert.Equal(1, PlayerPrefs.GetInt("save - dropping", -1));
     }
 
     [Fact]

@@ -62,7 +62,7 @@ public class PlayTests
         GameHost.Drag(60);
         Assert.True(TestGame.Dropped);
         float turned = Mathf.DeltaAngle(0, GameHost.Pillar.localEulerAngles.y);
-        Assert.Equal(-60 * 360f / Screen.width * GameManager.value.rotateSpeed, turned, 2);
+        Assert.Equal(-(60 - ParamManager.instance.minParamRotate) * 360f / Screen.width * GameManager.value.rotateSpeed, turned, 2);
     }
 
     [Fact]
@@ -70,6 +70,13 @@ public class PlayTests
     {
         TestGame.Launch();
         Assert.Equal(new[] { 5, 7, 15, 20, 25, 28 }, new[] { 0, 1, 14, 29, 59, 60 }.Select(Difficult.PlatNum));
+        // Depths past a group's last filled band take that band's layouts: 7 for levels 0-4.
+        Plat plat = GameManager.mainLogic.plats[1];
+        foreach (int deep in Enumerable.Range(1, 16))
+        {
+            Difficult.ChangePlatToTarget(plat, 0, deep);
+        }
+        Assert.StartsWith("Plat_7_", plat.name);
         Assert.Equal(new[] { 2, 2, 3, 2, 3, 4, 5 },
             new[] { 0, 5, 10, 14, 29, 54, 55 }.Select(level => GameManager.value.CurrentLevelColors(level).Length));
 

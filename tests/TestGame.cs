@@ -36,10 +36,10 @@ public static class TestGame
         return Calls().Count(c => c == call);
     }
 
-    /// <summary>Pixels of drag that turn the tower by the given degrees.</summary>
+    /// <summary>Pixels of drag that turn the tower by the given degrees, the swipe threshold included.</summary>
     public static float Pixels(float degrees)
     {
-        return degrees / (360f / Screen.width * GameManager.value.rotateSpeed);
+        return degrees / (360f / Screen.width * GameManager.value.rotateSpeed) + Math.Sign(degrees) * ParamManager.instance.minParamRotate;
     }
 
     public static char BallColor

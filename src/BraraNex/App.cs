@@ -56,9 +56,12 @@ namespace BraraNex
 			// The scale in force before the change is saved so the coroutine can restore it.
 			m_TimeScale = Time.timeScale;
 
-			// Requesting the current scale returns early with m_IsSlowing still true, so every
-			// later call is ignored too.
-			if (m_TimeScale == timeScale) return;
+			// Requesting the current scale changes nothing and ends the slowdown at once.
+			if (m_TimeScale == timeScale)
+			{
+				m_IsSlowing = false;
+				return;
+			}
 			Time.timeScale = timeScale;
 
 			// Zero or negative duration changes the scale permanently and does not restore it.
