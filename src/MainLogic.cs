@@ -837,9 +837,6 @@ public class MainLogic : MonoBehaviour
             plats[0] = CreatePlat(0, _currentArrive, true);
             plats[0].transform.localRotation = Quaternion.Euler(Vector3.zero);
             _currentPosition = new Vector3(0, plats[0].transform.position.y - 5, 0);
-            // The reached index then points at the last slot, while the player is placed on the
-            // new top plat.
-            m_CurrentArrive = len;
         }
         m_Player.transform.position = new Vector3(m_Player.transform.position.x, plats[_currentArrive].transform.position.y + 5, m_Player.transform.position.z);
         GameController.instance.SetCameraHeight(m_PlayerCore.y + 8);
