@@ -485,7 +485,6 @@ public class AndroidManager : MonoBehaviour
     /// </summary>
     public static bool CheckNotify()
     {
-        bool isOn = m_Instance.m_JavaObject.Call<bool>("CheckNotifyReceive");
-        return isOn;
+        return m_Instance.m_JavaObject.Call<bool>("CheckNotifyReceive");
     }
 }

@@ -163,7 +163,6 @@ public class Difficult {
 			PlatData.InitPlatData (0, 0, plat);
 			return;
 		}
-        PlatChange platChange = PlatChange.GetInstance();
         string type = null;
         PlatDetailData detail;
         // Level groups are 0-based, so a "1-5" label covers level values 0..4. Each group is built

@@ -86,7 +86,7 @@ public class GameManager : MonoBehaviour {
 
 	void CheckSDKManager() {
 		
-		AndroidManager manager = AndroidManager.GetInstance ();
+		AndroidManager.GetInstance ();
 	}
 
 	/// <summary>

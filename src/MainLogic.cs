@@ -111,8 +111,7 @@ public class MainLogic : MonoBehaviour
     void Start()
     {
         // 0.003921569 is 1/255, so these are 57, 59 and 66 as byte colour values.
-        Color temp = new Color(0.003921569f * 57, 0.003921569f * 59, 0.003921569f * 66);
-        m_Cylinder.color = temp;
+        m_Cylinder.color = new Color(0.003921569f * 57, 0.003921569f * 59, 0.003921569f * 66);
         PlatChange.GetInstance().cylinder = m_Cylinder;
         PlatChange.GetInstance().player = m_Player;
         m_Player.jumpForce = m_PlatDistance;
@@ -677,7 +676,6 @@ public class MainLogic : MonoBehaviour
         m_PassPlatWithOutStop++;
         int stepScore = ((m_CurrentLevel + 1) * m_PassPlatWithOutStop);
         m_CurrentScore += stepScore;
-        PlatChange tempChange = PlatChange.GetInstance();
     }
 
     public void GameOver(bool success)

@@ -172,7 +172,6 @@ public class Panel_Fail : PanelView
         // Each time the panel is shown, the click guard is reset and the countdown fill restarts
         // at full.
         m_CanTouch = true;
-        var lvl = GameManager.userData.level;
 
         m_Common.SetActive(false);
 

@@ -354,7 +354,6 @@ public class Player : MonoBehaviour
             CheckHit(m_Hit, true);
         }
         float maxSpeed = GameManager.value.ballFallMaxSpeed;
-        float percent = Mathf.Abs(m_Rigidbody.velocity.y) > maxSpeed * 0.7f ? 1.5f : 0.5f;
         // Horizontal velocity is dropped and vertical speed is capped at the configured maximum in
         // both directions.
         m_Rigidbody.velocity = new Vector3(0, Mathf.Clamp(m_Rigidbody.velocity.y, -maxSpeed, maxSpeed), 0);

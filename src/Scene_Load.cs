@@ -49,8 +49,6 @@ public class Scene_Load : MonoBehaviour
     void Start()
     {
         AndroidManager.GetInstance().ShowFetchSplashAD();
-        Color color = Color.white;
-        color.a = 0f;
         m_BarStartFadeIn = false;
         m_StartLoading = false;
         m_BarSlider.fillAmount = 0f;
@@ -59,8 +57,6 @@ public class Scene_Load : MonoBehaviour
         m_BarGroup.alpha = 0f;
         // The bar scales in over 10 seconds; the visible fill does not start until that tween
         // finishes.
-        color = Color.white;
-        color.a = 0f;
         m_BarStartFadeIn = true;
         m_Bar.DOScale(1f, 10).SetEase(Ease.OutBack).OnComplete(() =>
         {

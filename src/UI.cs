@@ -98,8 +98,7 @@ public class UI : MonoBehaviour
 			}
 			else
 			{
-				Color endValue = m_BarColors[m_ColorIndex];
-				m_ProgressBar.DOColor(endValue, 0.5f).SetUpdate(true);
+				m_ProgressBar.DOColor(m_BarColors[m_ColorIndex], 0.5f).SetUpdate(true);
 			}
 		}
 	}

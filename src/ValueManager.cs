@@ -178,21 +178,19 @@ public class ValueManager : MonoBehaviour
         {
             // The first two levels always use the same two colours, at indices 2 and 0, so
             // m_RandomColors needs at least three entries.
-            Color[] result = new Color[]
+            return new Color[]
             {
                 this.m_RandomColors[2],
                 this.m_RandomColors[0]
             };
-            return result;
         }
         if (level == 1)
         {
-            Color[] result2 = new Color[]
+            return new Color[]
             {
                 this.m_RandomColors[2],
                 this.m_RandomColors[0]
             };
-            return result2;
         }
 
         // The colour count goes 2, 3, 2, 3, 4, 5 across the level bands, so levels 11 to 14 are
