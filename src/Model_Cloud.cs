@@ -33,7 +33,7 @@ public class Model_Cloud : MonoBehaviour
 
     public void Init()
     {
-        this.m_Speed = (float)UnityEngine.Random.Range(15, 45);
+        this.m_Speed = UnityEngine.Random.Range(15, 45);
         if (this.m_Cloud == null)
         {
             this.m_Cloud = (base.transform as RectTransform);
@@ -54,7 +54,7 @@ public class Model_Cloud : MonoBehaviour
         this.m_Cloud.anchoredPosition += new Vector2(this.m_Speed * Time.unscaledDeltaTime, 0f);
         if (this.m_Cloud.anchoredPosition.x >= this.m_XMax)
         {
-            this.m_Speed = (float)UnityEngine.Random.Range(15, 45);
+            this.m_Speed = UnityEngine.Random.Range(15, 45);
             // On reaching m_XMax a cloud comes back up to 100 before m_XMin with a new speed and
             // height.
             this.UpdateStartPosition(UnityEngine.Random.Range(this.m_XMin - 100f, this.m_XMin));

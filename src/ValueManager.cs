@@ -112,7 +112,7 @@ public class ValueManager : MonoBehaviour
         }
         // Wraps the level round the colour table: with 5 entries, level 12 gives num 2 and index
         // 12 minus 10, which is 2.
-        int num = Mathf.FloorToInt((float)level * 1f / (float)this.m_Colors.Length);
+        int num = Mathf.FloorToInt(level * 1f / this.m_Colors.Length);
         int num2 = level - this.m_Colors.Length * num;
         return this.m_Colors[num2];
     }

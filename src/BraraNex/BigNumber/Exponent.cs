@@ -149,7 +149,7 @@ namespace BraraNex.BigNumber
 			}
 			catch (Exception e)
 			{
-				if (e.Message.ToString() == "1")
+				if (e.Message == "1")
 				{
                     UnityEngine.Debug.LogErrorFormat("正在使用超出范围的值! (指数 = {0})", i);
 				}
