@@ -205,10 +205,8 @@ public class PlatData
         // Every layout has 38 slots. All the layout methods below use slot numbers lower than
         // this, the highest being 29. Plat.GetPart is called with any index up to this size that
         // is shown.
-        var _index = 38;
-
         // A fresh array is made per key, so each cached layout owns its own slot objects.
-        var _parts = new PlatPartDetail[_index];
+        var _parts = new PlatPartDetail[Plat.PartsNums];
 
         for (int _i = 0; _i < _parts.Length; _i++)
         {

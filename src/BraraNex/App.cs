@@ -27,10 +27,9 @@ namespace BraraNex
 
 			//	设置为60帧
 			Application.targetFrameRate = m_Frame;
-			// -1 is Unity's SleepTimeout.NeverSleep, keeping the screen on.
 			if (m_NevenSleep)
 			{
-				Screen.sleepTimeout = -1;
+				Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			}
 			m_Version = Application.version;
 			DontDestroyOnLoad(this);
