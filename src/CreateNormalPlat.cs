@@ -150,21 +150,21 @@ public class CreateNormalPlat
             m_Logic = GameManager.mainLogic;
         }
 
-        int t = currentArrival + preparePlatNum;
+        int deep = currentArrival + preparePlatNum;
         if (PlatChange.GetInstance().isUnlimited == false)
         {
             // Stops past the last platform of the level or when that depth already exists.
-            if (t >= platNum)
+            if (deep >= platNum)
             {
                 return;
             }
-            if (m_Logic.plats[t] != null)
+            if (m_Logic.plats[deep] != null)
             {
                 return;
             }
         }
 
-        SpawnPlat(level, t);
+        SpawnPlat(level, deep);
     }
 
     /// <summary>

@@ -138,30 +138,30 @@ public class CreateWhitePlat
         bool result = false;
         if (level >= 1 && level <= 10)
         {
-            int s = 100;
+            int spacing = 100;
             switch (level)
             {
                 case 1:
-                    s = 2;
+                    spacing = 2;
                     break;
                 case 2:
                 case 3:
-                    s = 3;
+                    spacing = 3;
                     break;
                 case 4:
                 case 5:
                 case 6:
                 case 7:
-                    s = 4;
+                    spacing = 4;
                     break;
                 case 8:
                 case 9:
                 case 10:
-                    s = 5;
+                    spacing = 5;
                     break;
             }
-            // Every s-th depth, e.g. level 4 gives depths 0, 4, 8.
-            result = deep % s == 0;
+            // Every spacing-th depth, e.g. level 4 gives depths 0, 4, 8.
+            result = deep % spacing == 0;
         }
         else if (level > 10 && level < 30)
         {
@@ -171,10 +171,10 @@ public class CreateWhitePlat
                 // The ternary binds before Clamp: with a 3 in 10 chance the range is level - 8,
                 // otherwise round((level - 5) * 0.75), so level 20 gives 12 or 11 and a 3-in-12
                 // chance.
-                int s = Mathf.Clamp(Random.Range(0, 10) < 3 ?
+                int range = Mathf.Clamp(Random.Range(0, 10) < 3 ?
                     level - 8 : Mathf.RoundToInt((level - 5) * 0.75f), 0, 100);
 
-                result = Random.Range(0, s) < 3;
+                result = Random.Range(0, range) < 3;
                 if (result)
                 {
                     m_Logic.lastSpawnWhiteDeep = deep;

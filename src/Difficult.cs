@@ -27,14 +27,14 @@ public class Difficult {
         /// </summary>
         private void CheckList(int[] list, int random, Plat plat) {
             //是否通过整体平分的方式
-            float temp = 0;
+            float threshold = 0;
             int index = 0;
             // The split width is 100 / list.Length with integer division, so 3 entries give 33 and
             // 7 entries give 14.
-            temp = Mathf.FloorToInt(100 / list.Length);
+            threshold = Mathf.FloorToInt(100 / list.Length);
             index = 0;
-            while (temp <= 100) {
-                if (random <= temp) {
+            while (threshold <= 100) {
+                if (random <= threshold) {
                     PlatData.InitPlatData(list[index], -1, plat);
                     return;
                 }
@@ -42,7 +42,7 @@ public class Difficult {
                 // The threshold is multiplied by index + 1 each step, so it grows by factors
                 // rather than by equal steps. With 3 entries the thresholds run 33, 66, 198, so
                 // the loop exits after two checks and rolls of 67..100 reach the fallback below.
-                temp *= index + 1;
+                threshold *= index + 1;
             }
             Debug.LogWarning("没有获取到相应的平台");
             // Fallback when the threshold passes 100 before the roll is matched: it picks a

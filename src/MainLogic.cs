@@ -237,20 +237,20 @@ public class MainLogic : MonoBehaviour
             if (level == 0 || level == 1)
             {
                 // 创建教程关卡白色平台
-                var tuple = CreateWhitePlat.ShowTutorialWhitePlat(deep, plat, m_StartPlatY, m_PlatDistance, m_PlatLayer);
-                if (tuple != null)
+                var tutorialWhitePlat = CreateWhitePlat.ShowTutorialWhitePlat(deep, plat, m_StartPlatY, m_PlatDistance, m_PlatLayer);
+                if (tutorialWhitePlat != null)
                 {
-                    platColor = tuple.setColor;
-                    isRandomColor = tuple.randomColor;
-                    need = tuple.showWhitePlat;
+                    platColor = tutorialWhitePlat.setColor;
+                    isRandomColor = tutorialWhitePlat.randomColor;
+                    need = tutorialWhitePlat.showWhitePlat;
                 }
                 else
                 {
-                    var plate = CreateNormalPlat.ShowTutorialPlat(level, deep, plat, m_StartPlatY, m_PlatDistance,
+                    var tutorialPlat = CreateNormalPlat.ShowTutorialPlat(level, deep, plat, m_StartPlatY, m_PlatDistance,
                         m_PlatLayer);
-                    need = plate.showWhitePlat;
-                    platColor = plate.setColor;
-                    isRandomColor = plate.randomColor;
+                    need = tutorialPlat.showWhitePlat;
+                    platColor = tutorialPlat.setColor;
+                    isRandomColor = tutorialPlat.randomColor;
                 }
             }
             else if (!need)

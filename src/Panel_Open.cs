@@ -50,14 +50,14 @@ public class Panel_Open : PanelView
         {
             // A panel already under UICanvas is reused, even if inactive; the prefab is loaded
             // only when none exists.
-            Transform temp = GameObject.Find("UICanvas").transform.Find("Panel_Open");
-            if (temp == null)
+            Transform tryFind = GameObject.Find("UICanvas").transform.Find("Panel_Open");
+            if (tryFind == null)
             {
                 m_Instance = Instantiate(Resources.Load<Panel_Open>("Panel/Panel_Open"));
             }
             else
             {
-                m_Instance = temp.GetComponent<Panel_Open>();
+                m_Instance = tryFind.GetComponent<Panel_Open>();
             }
         }
         return m_Instance;

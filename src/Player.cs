@@ -175,9 +175,9 @@ public class Player : MonoBehaviour
             {
                 case "SuperSpeed":
                     GameManager.mainLogic.ChangePlatToNoDanger(false);
-                    var plat1 = hit.transform.parent.parent.GetComponent<Model_SuperSpeedItem>();
-                    plat1.Hide();
-                    plat1.plat.ActiveDrop();
+                    var superSpeedItem = hit.transform.parent.parent.GetComponent<Model_SuperSpeedItem>();
+                    superSpeedItem.Hide();
+                    superSpeedItem.plat.ActiveDrop();
                     // Any value at or above 100 fills the bar and starts super mode through the
                     // setter.
                     PlatChange.GetInstance().superEnergy = 999;

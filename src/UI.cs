@@ -84,13 +84,13 @@ public class UI : MonoBehaviour
 			m_ProgressBar.fillAmount = value;
 			// Splits progress into quarters: 0.3 gives 1 and 0.75 gives 3; a value of 1.0 gives 4,
 			// which needs at least 5 colours in m_BarColors.
-			int num = Mathf.FloorToInt(value * 4f);
+			int colorIndex = Mathf.FloorToInt(value * 4f);
 			// The colour tween runs only when the quarter changes, not on every progress update.
-			if (m_ColorIndex == num)
+			if (m_ColorIndex == colorIndex)
 			{
 				return;
 			}
-			m_ColorIndex = num;
+			m_ColorIndex = colorIndex;
 			// Negative progress falls back to the first colour.
 			if (m_ColorIndex < 0)
 			{

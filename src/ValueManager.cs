@@ -110,11 +110,11 @@ public class ValueManager : MonoBehaviour
         {
             return this.m_Colors[0];
         }
-        // Wraps the level round the colour table: with 5 entries, level 12 gives num 2 and index
+        // Wraps the level round the colour table: with 5 entries, level 12 gives round 2 and index
         // 12 minus 10, which is 2.
-        int num = Mathf.FloorToInt(level * 1f / this.m_Colors.Length);
-        int num2 = level - this.m_Colors.Length * num;
-        return this.m_Colors[num2];
+        int round = Mathf.FloorToInt(level * 1f / this.m_Colors.Length);
+        int index = level - this.m_Colors.Length * round;
+        return this.m_Colors[index];
     }
 
     public int[] plats
@@ -138,8 +138,8 @@ public class ValueManager : MonoBehaviour
     /// </summary>
     public int ColorIndex(Color color)
     {
-        int i = 0; int num = this.m_RandomColors.Length;
-        while (i < num)
+        int i = 0; int count = this.m_RandomColors.Length;
+        while (i < count)
         {
             if (this.m_RandomColors[i] == color)
             {
@@ -156,20 +156,20 @@ public class ValueManager : MonoBehaviour
     /// </summary>
     public Color[] GetColorsWithNum(int nums)
     {
-        Color[] array = new Color[nums];
-        Dictionary<int, bool> dictionary = new Dictionary<int, bool>();
+        Color[] colors = new Color[nums];
+        Dictionary<int, bool> picked = new Dictionary<int, bool>();
         int j = 0;
         while (j < nums)
         {
-            int num = UnityEngine.Random.Range(0, this.m_RandomColors.Length);
-            if (!dictionary.ContainsKey(num))
+            int index = UnityEngine.Random.Range(0, this.m_RandomColors.Length);
+            if (!picked.ContainsKey(index))
             {
-                dictionary.Add(num, true);
-                array[j] = this.m_RandomColors[num];
+                picked.Add(index, true);
+                colors[j] = this.m_RandomColors[index];
                 j++;
             }
         }
-        return array;
+        return colors;
     }
 
     public Color[] CurrentLevelColors(int level)
@@ -195,34 +195,34 @@ public class ValueManager : MonoBehaviour
 
         // The colour count goes 2, 3, 2, 3, 4, 5 across the level bands, so levels 11 to 14 are
         // easier again than levels 6 to 10.
-        int num = 0;
+        int nums = 0;
         if (level <= 5)
         {
-            num = 2;
+            nums = 2;
         }
         else if (level <= 10)
         {
-            num = 3;
+            nums = 3;
         }
         else if (level <= 14)
         {
-            num = 2;
+            nums = 2;
         }
         else if (level <= 29)
         {
-            num = 3;
+            nums = 3;
         }
         else if (level <= 54)
         {
-            num = 4;
+            nums = 4;
         }
         else
         {
-            num = 5;
+            nums = 5;
         }
-        num = Mathf.Clamp(num, 2, 5);
+        nums = Mathf.Clamp(nums, 2, 5);
 
-        return GetColorsWithNum(num);
+        return GetColorsWithNum(nums);
     }
 
     public bool superSpeedCanRotate
