@@ -44,7 +44,7 @@ public class CreateNormalPlat
             {
                 case 0:
                     tutorial.setColor = m_Logic.bornColor;
-                    Difficult.GetPlet(plat, deep, level);
+                    Difficult.GetPlat(plat, deep, level);
                     tutorial.randomColor = false;
                     break;
                 case 1:
@@ -69,7 +69,7 @@ public class CreateNormalPlat
                 case 0:
                     tutorial.setColor = m_Logic.bornColor;
                     // Level 1 builds its first platform with the level-0 layout.
-                    Difficult.GetPlet(plat, deep, 0);
+                    Difficult.GetPlat(plat, deep, 0);
                     tutorial.randomColor = false;
                     break;
                 case 2:

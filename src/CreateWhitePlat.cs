@@ -47,13 +47,13 @@ public class CreateWhitePlat
             case 7:
             case 15:
                 white.setColor = m_Logic.bornColor;
-                Difficult.GetPlet(plat, 0, 0);
+                Difficult.GetPlat(plat, 0, 0);
                 white.randomColor = false;
                 break;
             case 3:
             case 6:
                 white.setColor = Color.grey;
-                Difficult.GetPlet(plat, 0, 0);
+                Difficult.GetPlat(plat, 0, 0);
                 white.randomColor = false;
                 break;
             case 4:
@@ -68,7 +68,7 @@ public class CreateWhitePlat
                         break;
                     }
                 }
-                Difficult.GetPlet(plat, 0, 0);
+                Difficult.GetPlat(plat, 0, 0);
                 white.randomColor = false;
                 break;
             // super speed plat
@@ -92,7 +92,7 @@ public class CreateWhitePlat
                 }
 
                 white.setColor = m_Logic.bornColor;
-                Difficult.GetPlet(plat, 0, 0);
+                Difficult.GetPlat(plat, 0, 0);
                 white.randomColor = false;
                 break;
             // tutorial
@@ -112,7 +112,7 @@ public class CreateWhitePlat
                 }
                 break;
             default:
-                Difficult.GetPlet(plat, 0, 0);
+                Difficult.GetPlat(plat, 0, 0);
                 white.randomColor = true;
                 break;
         }

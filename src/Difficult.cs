@@ -108,7 +108,7 @@ public class Difficult {
     }
 
     /// <summary>
-    /// Cache of per-level-group tables, keyed by the group label assigned to type in GetPlet. It is
+    /// Cache of per-level-group tables, keyed by the group label assigned to type in GetPlat. It is
     /// filled lazily on first use and never cleared, so editing a table below takes effect only
     /// after a reload.
     /// </summary>
@@ -149,13 +149,13 @@ public class Difficult {
 		// Existing platforms are cleared first so the new setup is not added on top of the old
 		// one.
 		plat.RemoveAllPlat();
-		GetPlet(plat, level, deep);
+		GetPlat(plat, level, deep);
 	}
 
 	/// <summary>
-	/// Gets the plate.
+	/// Gets the plat.
 	/// </summary>
-	public static void GetPlet (Plat plat, int level, int deep)
+	public static void GetPlat (Plat plat, int level, int deep)
 	{
 		// Depth 0 always gets setup 0 with second argument 0, whatever the level. Every other call
 		// passes -1 as the second argument.
@@ -407,7 +407,7 @@ public class Difficult {
 		if (level <= 5) {
 			if (deep == 10 || deep == 12) {		
 				// Level groups here are 0..5, 6, 7..10, 11..20 and so on. These boundaries are one
-				// higher than the groups in GetPlet, so level 5 falls under "6" there but under
+				// higher than the groups in GetPlat, so level 5 falls under "6" there but under
 				// the first group here.
 				return 1;
 			} else if (deep == 11 || deep == 13) {
@@ -735,7 +735,7 @@ public class Difficult {
 				PlatData.InitPlatData(3, -1, plat);
 			} else if (random <= 15) {
 				// Unlike most calls here, this one passes 0 as the second argument, the same value
-				// used for depth 0 in GetPlet.
+				// used for depth 0 in GetPlat.
 				PlatData.InitPlatData (4, 0, plat);
 			} else {
 				PlatData.InitPlatData (5, -1, plat);

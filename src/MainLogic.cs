@@ -259,7 +259,7 @@ public class MainLogic : MonoBehaviour
                 // cleared; the > 0 test means depth 0 is never marked.
                 if (m_SpawnNoDangerPlat > 0 && m_SpawnNoDangerPlat == deep)
                 {
-                    Difficult.GetPlet(plat, 0, 0);
+                    Difficult.GetPlat(plat, 0, 0);
                     platColor = m_Player.color;
                     m_SpawnNoDangerPlat = -1;
                     isRandomColor = false;
@@ -274,7 +274,7 @@ public class MainLogic : MonoBehaviour
                     // After the dead-times count reaches zero the difficulty lookup uses a depth
                     // five lower, so the level is eased for players who keep failing.
                     int difficultLevel = m_DeadTimes <= 0 ? deep - 5 : deep;
-                    Difficult.GetPlet(plat, level, difficultLevel);
+                    Difficult.GetPlat(plat, level, difficultLevel);
                     isRandomColor = true;
                 }
             }
